@@ -1,0 +1,109 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Xml.Linq;
+
+namespace PlikiXML
+{
+    /// <summary>
+    /// Logika interakcji dla klasy MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            // The feed is loaded synchronously in the constructor, so the window appears only
+            // after the download finishes, and a network or parse error throws here.
+            ZapełnijDrzewo(treeView, "http://www.nbp.pl/kursy/xml/LastC.xml");
+        }
+ private void zapiszUstawieniaWPlikuXml()
+ {
+    XDocument ustawienia = new XDocument(
+       new XDeclaration("1.0", "utf-8", "yes"),
+       new XComment("Geometria okna"),
+       new XElement("korzeń",                 
+                 new XElement("położenie",
+                   new XElement("X", Left),
+                   new XElement("Y", Top)
+                   ),
+                 new XElement("rozmiar",
+                   new XElement("W", this.Width),
+                   new XElement("H", Height)
+                   )
+               )
+         );
+ ustawienia.Root.Add(new XComment("komentarz"));
+ ustawienia.Save("ustawienia.xml");
+}
+
+    /// <summary>
+    /// Settings are written only when the window closes; nothing in the shown code calls the
+    /// reader, so the saved geometry is not applied at startup.
+    /// </summary>
+    private void Window_Closed(object sender, EventArgs e)
+    {
+        zapiszUstawieniaWPlikuXml();
+    }
+    private void odczytajUstawieniaZPlikuXml()
+    {
+      // Element lookups return null when a tag is missing, so a file without položenie/rozmiar or
+      // X/Y/W/H throws NullReferenceException on .Value.
+      XDocument ustawienia = XDocument.Load("ustawienia.xml");
+
+      string skalaStr = ustawienia.Root.Element("położenie").Element("X").Value;
+      // int.Parse fails on fractional values such as "100.5" and depends on the current culture;
+      // Left, Top, Width and Height are doubles when saved.
+      Left = int.Parse(skalaStr);
+
+      string odległośćŹrenicStr = ustawienia.Root.Element("położenie").Element("Y").Value;
+      Top= int.Parse(odległośćŹrenicStr);
+
+      string położenieŚrodkaStr = ustawienia.Root.Element("rozmiar").Element("W").Value;
+      Width = int.Parse(położenieŚrodkaStr);
+
+      string wybranykolorStr = ustawienia.Root.Element("rozmiar").Element("H").Value;
+      Height= int.Parse(wybranykolorStr);
+   }
+        private void DodajWęzeł(XElement elementXml, TreeViewItem treeNode)
+        {
+            var children = elementXml.Elements();                    // Dzieci bieżącego elementu XML
+            foreach (var element in children)                         // Przejrzyj dzieci
+            {
+                string item = element.Name.LocalName;               // Nazwa dziecka
+                // Only leaves with non-empty text get their value in the header, e.g. "kurs_sredni
+                // 4,1234"; parents and empty leaves show just the name.
+                if (!element.HasElements
+                  && !String.IsNullOrEmpty(element.Value))          // Element nie ma dzieci, 
+                    item += " " + element.Value.ToString();         //   więc dodaj wartość
+
+                var network = new TreeViewItem                       // Utwórz węzeł drzewa
+                {
+                    Header = item,                                    // Opis węzła
+                    IsExpanded = true                                // będzie rozwinięty
+                };
+                treeNode.Items.Add(network);                        // Dodaj węzeł do drzewa
+                DodajWęzeł(element, network);                       // Rekurencja
+            }
+        } 
+
+        public void ZapełnijDrzewo(TreeView tv, string nazwaPliku)
+        {
+            // Clearing first keeps repeated calls from stacking several roots in the tree.
+            tv.Items.Clear();                                         // Usuń drzewo
+
+            XDocument xml = XDocument.Load(nazwaPliku);          // Wczytaj plik XML
+            var root = new TreeViewItem
+            {
+                Header = xml.Root.Name.LocalName,
+                IsExpanded = true
+            };
+            tv.Items.Add(root);                                     // Pierwszy węzeł drzewa
+
+            tv.BeginInit();
+            DodajWęzeł(xml.Root, root);                              // Dodaj resztę drzewa
+            tv.EndInit();
+        }
+
+    }
+}
