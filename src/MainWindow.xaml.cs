@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
@@ -13,6 +15,7 @@ namespace PlikiXML
         public MainWindow()
         {
             InitializeComponent();
+            if (File.Exists("ustawienia.xml")) odczytajUstawieniaZPlikuXml();
             // The feed is loaded synchronously in the constructor, so the window appears only
             // after the download finishes, and a network or parse error throws here.
             ZapełnijDrzewo(treeView, "http://www.nbp.pl/kursy/xml/LastC.xml");
@@ -38,8 +41,8 @@ namespace PlikiXML
 }
 
     /// <summary>
-    /// Settings are written only when the window closes; nothing in the shown code calls the
-    /// reader, so the saved geometry is not applied at startup.
+    /// Settings are written only when the window closes; the constructor reads them back at the
+    /// next start.
     /// </summary>
     private void Window_Closed(object sender, EventArgs e)
     {
@@ -52,18 +55,17 @@ namespace PlikiXML
       XDocument ustawienia = XDocument.Load("ustawienia.xml");
 
       string skalaStr = ustawienia.Root.Element("położenie").Element("X").Value;
-      // int.Parse fails on fractional values such as "100.5" and depends on the current culture;
-      // Left, Top, Width and Height are doubles when saved.
-      Left = int.Parse(skalaStr);
+      // Left, Top, Width and Height are doubles, saved in invariant form, e.g. "100.5".
+      Left = double.Parse(skalaStr, CultureInfo.InvariantCulture);
 
       string odległośćŹrenicStr = ustawienia.Root.Element("położenie").Element("Y").Value;
-      Top= int.Parse(odległośćŹrenicStr);
+      Top= double.Parse(odległośćŹrenicStr, CultureInfo.InvariantCulture);
 
       string położenieŚrodkaStr = ustawienia.Root.Element("rozmiar").Element("W").Value;
-      Width = int.Parse(położenieŚrodkaStr);
+      Width = double.Parse(położenieŚrodkaStr, CultureInfo.InvariantCulture);
 
       string wybranykolorStr = ustawienia.Root.Element("rozmiar").Element("H").Value;
-      Height= int.Parse(wybranykolorStr);
+      Height= double.Parse(wybranykolorStr, CultureInfo.InvariantCulture);
    }
         private void DodajWęzeł(XElement elementXml, TreeViewItem treeNode)
         {
