@@ -17,8 +17,16 @@ namespace PlikiXML
             InitializeComponent();
             if (File.Exists("ustawienia.xml")) odczytajUstawieniaZPlikuXml();
             // The feed is loaded synchronously in the constructor, so the window appears only
-            // after the download finishes, and a network or parse error throws here.
-            ZapełnijDrzewo(treeView, "http://www.nbp.pl/kursy/xml/LastC.xml");
+            // after the download finishes; a network or parse error is shown in a message box and
+            // the window opens with an empty tree.
+            try
+            {
+                ZapełnijDrzewo(treeView, "http://www.nbp.pl/kursy/xml/LastC.xml");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
  private void zapiszUstawieniaWPlikuXml()
  {
