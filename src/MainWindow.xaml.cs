@@ -62,18 +62,18 @@ namespace PlikiXML
       // X/Y/W/H throws NullReferenceException on .Value.
       XDocument ustawienia = XDocument.Load("ustawienia.xml");
 
-      string skalaStr = ustawienia.Root.Element("położenie").Element("X").Value;
+      string xStr = ustawienia.Root.Element("położenie").Element("X").Value;
       // Left, Top, Width and Height are doubles, saved in invariant form, e.g. "100.5".
-      Left = double.Parse(skalaStr, CultureInfo.InvariantCulture);
+      Left = double.Parse(xStr, CultureInfo.InvariantCulture);
 
-      string odległośćŹrenicStr = ustawienia.Root.Element("położenie").Element("Y").Value;
-      Top= double.Parse(odległośćŹrenicStr, CultureInfo.InvariantCulture);
+      string yStr = ustawienia.Root.Element("położenie").Element("Y").Value;
+      Top= double.Parse(yStr, CultureInfo.InvariantCulture);
 
-      string położenieŚrodkaStr = ustawienia.Root.Element("rozmiar").Element("W").Value;
-      Width = double.Parse(położenieŚrodkaStr, CultureInfo.InvariantCulture);
+      string szerokośćStr = ustawienia.Root.Element("rozmiar").Element("W").Value;
+      Width = double.Parse(szerokośćStr, CultureInfo.InvariantCulture);
 
-      string wybranykolorStr = ustawienia.Root.Element("rozmiar").Element("H").Value;
-      Height= double.Parse(wybranykolorStr, CultureInfo.InvariantCulture);
+      string wysokośćStr = ustawienia.Root.Element("rozmiar").Element("H").Value;
+      Height= double.Parse(wysokośćStr, CultureInfo.InvariantCulture);
    }
         private void DodajWęzeł(XElement elementXml, TreeViewItem treeNode)
         {
