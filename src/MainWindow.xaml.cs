@@ -87,13 +87,13 @@ namespace PlikiXML
                   && !String.IsNullOrEmpty(element.Value))          // Element nie ma dzieci, 
                     item += " " + element.Value.ToString();         //   więc dodaj wartość
 
-                var network = new TreeViewItem                       // Utwórz węzeł drzewa
+                var węzeł = new TreeViewItem                         // Utwórz węzeł drzewa
                 {
                     Header = item,                                    // Opis węzła
                     IsExpanded = true                                // będzie rozwinięty
                 };
-                treeNode.Items.Add(network);                        // Dodaj węzeł do drzewa
-                DodajWęzeł(element, network);                       // Rekurencja
+                treeNode.Items.Add(węzeł);                          // Dodaj węzeł do drzewa
+                DodajWęzeł(element, węzeł);                         // Rekurencja
             }
         } 
 
