@@ -58,7 +58,7 @@ namespace PlikiXML
     }
     private void odczytajUstawieniaZPlikuXml()
     {
-      // Element lookups return null when a tag is missing, so a file without položenie/rozmiar or
+      // Element lookups return null when a tag is missing, so a file without położenie/rozmiar or
       // X/Y/W/H throws NullReferenceException on .Value.
       XDocument ustawienia = XDocument.Load("ustawienia.xml");
 
@@ -85,7 +85,7 @@ namespace PlikiXML
                 // 4,1234"; parents and empty leaves show just the name.
                 if (!element.HasElements
                   && !String.IsNullOrEmpty(element.Value))          // Element nie ma dzieci, 
-                    item += " " + element.Value.ToString();         //   więc dodaj wartość
+                    item += " " + element.Value;                    //   więc dodaj wartość
 
                 var węzeł = new TreeViewItem                         // Utwórz węzeł drzewa
                 {
